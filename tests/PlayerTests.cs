@@ -20,7 +20,7 @@ public class PlayerTests : SceneTest
         Scenes.Ground(0, -1, 100);
         Input.SetAxisRaw("Horizontal", 1);
         Frames(3);
-        Assert.True(body.velocity.x > 0);
+        Assert.InRange(body.velocity.x, 1f, 7f);
         Assert.True(player.transform.localScale.x > 0);
         Assert.Equal(40, player.GetComponent<Animator>().GetFloat("Speed"));
         Frames(50);

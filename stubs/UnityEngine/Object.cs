@@ -97,10 +97,10 @@ namespace UnityEngine
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             SceneManager.objects.Where(gameObject => gameObject.activeSelf && gameObject.tag == tag).ToArray();
 
-        // Calls methodName, private ones included, on every behaviour of an active object in the scene.
+        // Calls methodName, private ones included, on every behaviour of an active object (none once destroyed).
         public void SendMessage(string methodName, object value = null)
         {
-            if (activeSelf && SceneManager.objects.Contains(this))
+            if (activeSelf)
                 components.OfType<MonoBehaviour>().ToList().ForEach(behaviour => behaviour.Send(methodName, value));
         }
     }
