@@ -29,7 +29,7 @@ public abstract class SceneTest
         return body.AddComponent<Collider2D>();
     }
 
-    protected static T Add<T>(string tag = "Untagged") where T : Component, new() => Body(tag).gameObject.AddComponent<T>();
+    protected static T Add<T>() where T : Component, new() => Body("Untagged").gameObject.AddComponent<T>();
 
     protected static void Touch(Component target, Component other) => target.gameObject.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
 
