@@ -9,14 +9,16 @@ using UnityEngine.UI;
 SceneManager.sceneLoaded += Scenes.Build;
 SceneManager.LoadSceneAsync("Start");
 Show();
-string line;
+string line, last = null;
 while (!Application.quitRequested && (line = Console.ReadLine()) != null)
 {
     string word = line.Trim();
     Input.SetAxisRaw("Horizontal", word == "right" ? 1 : word == "left" ? -1 : 0);
     Input.SetAxisRaw("Vertical", word == "up" ? 1 : word == "down" ? -1 : 0);
-    if (word == "down")
+    if (word == "down" && last != "down")
         Input.SetButtonDown("Vertical");
+    else if (word != "down" && last == "down")
+        Input.SetButtonUp("Vertical");
     if (word == "jump")
         Input.SetButtonDown("Jump");
     if (word == "esc")
@@ -28,6 +30,7 @@ while (!Application.quitRequested && (line = Console.ReadLine()) != null)
     }
     Host.RunFrame();
     Show();
+    last = word;
 }
 if (Application.quitRequested)
     Console.WriteLine("quit");
@@ -97,16 +100,17 @@ public static class Scenes
         movement.controller = controller;
         movement.animator = player.AddComponent<Animator>();
         Host.SetField(controller, "m_WhatIsGround", (LayerMask)(1 << GroundLayer));
-        Host.SetField(controller, "m_GroundCheck", Point(x, -0.6f));
-        Host.SetField(controller, "m_CeilingCheck", Point(x, 0.6f));
+        Host.SetField(controller, "m_GroundCheck", Point(player.transform, -0.6f));
+        Host.SetField(controller, "m_CeilingCheck", Point(player.transform, 0.6f));
         Host.SetField(controller, "m_CrouchDisableCollider", head);
         return player;
     }
 
-    static Transform Point(float x, float y)
+    static Transform Point(Transform player, float y)
     {
         Transform point = new GameObject("Check").transform;
-        point.position = new Vector3(x, y, 0);
+        point.parent = player;
+        point.localPosition = new Vector3(0, y, 0);
         return point;
     }
 }

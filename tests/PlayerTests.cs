@@ -46,6 +46,10 @@ public class PlayerTests : SceneTest
         Input.SetButtonDown("Jump");
         Frames(2);
         Assert.Equal(400 * Time.fixedDeltaTime, body.velocity.y, 4);
+
+        player.transform.position = new Vector3(0, 3, 0); // where the jump has carried him
+        Frames(1);
+        Assert.False(controller.m_Grounded);
     }
 
     [Fact]
@@ -59,7 +63,7 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
-    public void CrouchesOnTheButtonThenStandsAgain()
+    public void CrouchesWhileTheButtonIsHeldThenStandsAgain()
     {
         Scenes.Ground(0, -1, 100);
         Collider2D head = player.GetComponent<Collider2D>();
@@ -72,6 +76,9 @@ public class PlayerTests : SceneTest
         Assert.False(head.enabled);
 
         Frames(1);
+        Assert.Equal(new[] { true }, crouches);
+        Input.SetButtonUp("Vertical");
+        Frames(2);
         Assert.Equal(new[] { true, false }, crouches);
         Assert.True(head.enabled);
     }

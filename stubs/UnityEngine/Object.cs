@@ -39,7 +39,7 @@ namespace UnityEngine
             copy.components.Clear();
             foreach (Component component in original.components)
             {
-                var clone = (Component)System.Activator.CreateInstance(component.GetType(), true);
+                var clone = Construct(() => (Component)System.Activator.CreateInstance(component.GetType(), true));
                 clone.gameObject = copy;
                 copy.components.Add(clone);
             }
@@ -58,6 +58,20 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             copy.components.OfType<MonoBehaviour>().ToList().ForEach(behaviour => behaviour.Send("Awake"));
             return copy;
+        }
+
+        // Unity constructs components where their field initializers may not read the screen.
+        internal static T Construct<T>(System.Func<T> create)
+        {
+            Screen.constructing = true;
+            try
+            {
+                return create();
+            }
+            finally
+            {
+                Screen.constructing = false;
+            }
         }
     }
 
@@ -83,7 +97,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T { gameObject = this };
+            var component = Construct(() => new T { gameObject = this });
             components.Add(component);
             if (SceneManager.objects.Contains(this))
                 (component as MonoBehaviour)?.Send("Awake");
@@ -117,9 +131,17 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position;
+        public Transform parent;
+        public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
+
+        // A child keeps its place beside its parent (the parent's scale and rotation aside).
+        public Vector3 position
+        {
+            get => parent == null ? localPosition : parent.position + localPosition;
+            set => localPosition = parent == null ? value : value - parent.position;
+        }
     }
 
     public class Behaviour : Component

@@ -56,7 +56,9 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 1920;
+        internal static bool constructing;
+
+        public static int width => constructing ? throw new System.InvalidOperationException("Screen.width may not be read while a component is constructed: read it in Awake or Start") : 1920;
     }
 
     // Nothing is drawn: a text field hands back its text, cut to the maximum length.

@@ -6,7 +6,7 @@ public class TimeStop : MonoBehaviour
     private bool ende = true;
     string ZeitStopp;
     public float stopper;
-    private float bildschirm = Screen.width * 0.95f;
+    private float bildschirm;
     public Transform Player;
     public Text TextBox;
     // Start is called before the first frame update
@@ -14,6 +14,7 @@ public class TimeStop : MonoBehaviour
     {
         Time.timeScale = 0;
         stopper = 0;
+        bildschirm = Screen.width * 0.95f;
     }
 
     // Update is called once per frame
