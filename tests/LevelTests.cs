@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 10: gravity flip, lava, fish, enemies, level objects.
+// Gravity flip, lava, fish, enemies, level objects.
 public class LevelTests : SceneTest
 {
     readonly Collider2D player;

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 11 to 15: main menus, scene change, pause menu, speedrun timer, close hint.
+// Main menus, scene change, pause menu, speedrun timer, close hint.
 public class MenuTests : SceneTest
 {
     static string SceneName => SceneManager.GetActiveScene().name;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 5: run and face, jump and land, crouch, swim, climb.
+// Run and face, jump and land, crouch, swim, climb.
 public class PlayerTests : SceneTest
 {
     readonly GameObject player;
