@@ -20,7 +20,7 @@ public class TimeStop : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(Player.transform.position.y > 1000)
+        if(Player.position.y > 1000)
         {
             stopper += 0;
             ZeitStopp = stopper.ToString();
@@ -35,6 +35,6 @@ public class TimeStop : MonoBehaviour
 
     public void OnGUI()
     {
-        TextBox.text = ZeitStopp.ToString();
+        TextBox.text = ZeitStopp;
     }
 }
