@@ -90,7 +90,6 @@ namespace UnityEngine
             AddComponent<Transform>();
         }
 
-        public GameObject gameObject => this;
         public Transform transform => (Transform)components[0];
 
         public void SetActive(bool value) => activeSelf = value;

@@ -7,13 +7,13 @@ public class GravityNormal : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collision)
     {
         Physics2D.gravity = new Vector3(0, -9.81f, 0);
-        if (Player.gameObject.transform.localScale.x > 0.01)
+        if (Player.transform.localScale.x > 0.01)
         {
-            Player.gameObject.transform.localScale = new Vector3(3.5373f, 3.5373f, 1.1791f);
+            Player.transform.localScale = new Vector3(3.5373f, 3.5373f, 1.1791f);
         }
-        else if (Player.gameObject.transform.localScale.x < 0.01)
+        else if (Player.transform.localScale.x < 0.01)
         {
-            Player.gameObject.transform.localScale = new Vector3(-3.5373f, 3.5373f, 1.1791f);
+            Player.transform.localScale = new Vector3(-3.5373f, 3.5373f, 1.1791f);
         }
 
     }
